@@ -818,5 +818,11 @@ namespace CSharp_API_Demo
 			// the timer, and the tick handler expects the text boxes to exist.
 			InitializeComponent();
 		}
+
+		[System.STAThread]
+		static void Main()
+		{
+			System.Windows.Forms.Application.Run(new CSharp_API_Demo());
+		}
 	}
 }
