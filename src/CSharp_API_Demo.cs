@@ -655,7 +655,7 @@ namespace CSharp_API_Demo
 		/// tick.
 		/// </summary>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1060:MovePinvokesToNativeMethodsClass", Justification = "The original code was created using Visual Studio 2002")]
-		private static void Tuwas()
+		private static void FetchValues()
 		{
 			p1 = GetChannel1();
 			p2 = GetChannel2();
@@ -675,7 +675,7 @@ namespace CSharp_API_Demo
 
 		private void tmrRefresh_Tick(object sender, System.EventArgs e)
 		{
-			Tuwas();
+			FetchValues();
 			// Each string is read before FreeHGlobal releases its buffer; reversing that order
 			// would read from released memory. A null pointer yields null text, which leaves the
 			// box empty, and FreeHGlobal does nothing for IntPtr.Zero.
