@@ -71,24 +71,24 @@ namespace CSharp_API_Demo
 		internal System.Windows.Forms.Button cmdOn6;
 	
 		/// <summary>
-		/// These hold the pointers from the last fetch: p1–p6 are the channels, p7–p12 the switch
-		/// ports and p13–p14 the sensors, in the order the fetch method assigns them. Because they
-		/// are static, every instance of the form shares them.
+		/// These hold the pointers from the last fetch, in the order the fetch method assigns them:
+		/// channels, switch ports, then sensors. Because they are static, every instance of the form
+		/// shares them.
 		/// </summary>
-		static IntPtr p1;
-		static IntPtr p2;
-		static IntPtr p3;
-		static IntPtr p4;
-		static IntPtr p5;
-		static IntPtr p6;
-		static IntPtr p7;
-		static IntPtr p8;
-		static IntPtr p9;
-		static IntPtr p10;
-		static IntPtr p11;
-		static IntPtr p12;
-		static IntPtr p13;
-		static IntPtr p14;
+		static IntPtr channel1;
+		static IntPtr channel2;
+		static IntPtr channel3;
+		static IntPtr channel4;
+		static IntPtr channel5;
+		static IntPtr channel6;
+		static IntPtr port1;
+		static IntPtr port2;
+		static IntPtr port3;
+		static IntPtr port4;
+		static IntPtr port5;
+		static IntPtr port6;
+		static IntPtr sensor1;
+		static IntPtr sensor2;
 		//Declaration der Channel-Funktionen
 		[System.Runtime.InteropServices.DllImport(MyDLL, EntryPoint="GetChannel1")]
 		private static extern IntPtr GetChannel1();
@@ -651,26 +651,26 @@ namespace CSharp_API_Demo
 
 		/// <summary>
 		/// Calls all fourteen getters in a fixed order and stores each result in its static field.
-		/// The tick handler then reads p1–p6, p13 and p14, so this call has to come first in every
-		/// tick.
+		/// The tick handler then reads the channel and sensor fields, so this call has to come first
+		/// in every tick.
 		/// </summary>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1060:MovePinvokesToNativeMethodsClass", Justification = "The original code was created using Visual Studio 2002")]
 		private static void FetchValues()
 		{
-			p1 = GetChannel1();
-			p2 = GetChannel2();
-			p3 = GetChannel3();
-			p4 = GetChannel4();
-			p5 = GetChannel5();
-			p6 = GetChannel6();
-			p7 = GetPort1();
-			p8 = GetPort2();
-			p9 = GetPort3();
-			p10 = GetPort4();
-			p11 = GetPort5();
-			p12 = GetPort6();
-			p13 = GetSensor1();
-			p14 = GetSensor2();
+			channel1 = GetChannel1();
+			channel2 = GetChannel2();
+			channel3 = GetChannel3();
+			channel4 = GetChannel4();
+			channel5 = GetChannel5();
+			channel6 = GetChannel6();
+			port1 = GetPort1();
+			port2 = GetPort2();
+			port3 = GetPort3();
+			port4 = GetPort4();
+			port5 = GetPort5();
+			port6 = GetPort6();
+			sensor1 = GetSensor1();
+			sensor2 = GetSensor2();
 		}
 
 		private void tmrRefresh_Tick(object sender, System.EventArgs e)
@@ -679,38 +679,38 @@ namespace CSharp_API_Demo
 			// Each string is read before FreeHGlobal releases its buffer; reversing that order
 			// would read from released memory. A null pointer yields null text, which leaves the
 			// box empty, and FreeHGlobal does nothing for IntPtr.Zero.
-			tbxP1.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p1);
+			tbxP1.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (channel1);
 			// The buffer is freed only when its text differs from "No Server!". For example, a
 			// channel text of "12.34" is shown and then freed, while "No Server!" is shown and
 			// never passed to FreeHGlobal.
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p1) != "No Server!")
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(channel1) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p1);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(channel1);
 			}
-			tbxP2.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p2);
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p2) != "No Server!")
+			tbxP2.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (channel2);
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(channel2) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p2);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(channel2);
 			}
-			tbxP3.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p3);
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p3) != "No Server!")
+			tbxP3.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (channel3);
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(channel3) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p3);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(channel3);
 			}
-			tbxP4.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p4);
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p4) != "No Server!")
+			tbxP4.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (channel4);
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(channel4) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p4);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(channel4);
 			}
-			tbxP5.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p5);
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p5) != "No Server!")
+			tbxP5.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (channel5);
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(channel5) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p5);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(channel5);
 			}
-			tbxP6.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p6);
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p6) != "No Server!")
+			tbxP6.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (channel6);
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(channel6) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p6);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(channel6);
 			}
 			// These are fresh GetPortN calls made after the fetch. IntPtr.ToString formats the
 			// returned value as a decimal integer, so each switch box shows that number itself,
@@ -724,15 +724,15 @@ namespace CSharp_API_Demo
 
 			// Sensor buffers follow the same read, compare and free sequence as the channels, with
 			// the same no-server exception.
-			tbxSensor1.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p13);
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p13) != "No Server!")
+			tbxSensor1.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (sensor1);
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(sensor1) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p13);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(sensor1);
 			}
-			tbxSensor2.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (p14);
-			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(p14) != "No Server!")
+			tbxSensor2.Text = System.Runtime.InteropServices.Marshal.PtrToStringAnsi (sensor2);
+			if(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(sensor2) != "No Server!")
 			{
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(p14);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(sensor2);
 			}
 		}
 
